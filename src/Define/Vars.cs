@@ -89,7 +89,7 @@ namespace DataConuter2018.Define
             day,
             week,
             month,
-            define
+            dateTime
         }
 
 

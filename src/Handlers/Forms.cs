@@ -585,9 +585,9 @@ namespace DataConuter2018.Handlers
                 string result = tableElementInter.WriteResult(tableDataDic, queryDateWay, out savePath);
                 resultTime.AppendLine(result);
                 SaveTxt(savePath, resultTime.ToString());
-                // Opens the report with its associated program, which relies on the shell.
-                // savePath must be set by WriteResult, or Process.Start fails.
-                System.Diagnostics.Process.Start(savePath);
+                // Opens the report with its associated program.
+                // savePath must be set by WriteResult, or OpenFile fails.
+                OpenFile(savePath);
                 MessageBox.Show("OK");
             }
         }
@@ -837,7 +837,7 @@ namespace DataConuter2018.Handlers
 
             SetStatusEnable(ToolStripMenuItem, true, tssllable);
 
-            System.Diagnostics.Process.Start(path);
+            OpenFile(path);
             MessageBox.Show("OK");
         }
 
@@ -876,7 +876,7 @@ namespace DataConuter2018.Handlers
             string str = string.Join("\r\n", strlist.ToArray());
             SaveTxt(path, str);
             SetStatusEnable(ToolStripMenuItem, true, tssllable);
-            System.Diagnostics.Process.Start(path);
+            OpenFile(path);
             MessageBox.Show("OK");
         }
 
@@ -910,7 +910,7 @@ namespace DataConuter2018.Handlers
 
             SetStatusEnable(ToolStripMenuItem, true, tssllable);
 
-            System.Diagnostics.Process.Start(path);
+            OpenFile(path);
             MessageBox.Show("OK");
         }
 
@@ -1158,7 +1158,18 @@ namespace DataConuter2018.Handlers
                 System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
             }
             System.IO.File.WriteAllText(path, content);
-            System.Diagnostics.Process.Start(path);
+            OpenFile(path);
+        }
+
+        /// <summary>
+        /// 用系统默认程序打开文件；Mono 在 Linux 上不把文档交给 xdg-open，所以直接启动它
+        /// </summary>
+        public static void OpenFile(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdg-open", "\"" + System.IO.Path.GetFullPath(path) + "\"") { UseShellExecute = false });
+            else
+                System.Diagnostics.Process.Start(path);
         }
 
         public static void CheckSource_md5byOnes(ToolStripStatusLabel tsslabel)

@@ -1,4 +1,3 @@
-using DataConuter2018.Dal;
 
 namespace DataConuter2018.Models
 {

@@ -1,14 +1,11 @@
 using DataConuter2018.Define;
-using DataConuter2018.Interface;
 using DataConuter2018.Models;
 using DataConuter2018.Models.Api;
-using DataConuter2018.Utility;
 using DataConuter2018.Handlers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DataConuter2018.Models.Settings;
 using Newtonsoft.Json;
 using MySql.Data.MySqlClient;
 using System.Text;

@@ -1,4 +1,3 @@
-using DataConuter2018.Interface;
 using System.Collections.Generic;
 using System.Text;
 

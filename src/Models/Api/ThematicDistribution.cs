@@ -60,8 +60,8 @@ namespace DataConuter2018.Models.Api
 
             File.WriteAllText(path, sb.ToString());
 
-            // Opens the file with the shell's default handler for .txt.
-            Process.Start(path);
+            // Opens the file with the default handler for .txt.
+            Forms.OpenFile(path);
 
         }
     }
