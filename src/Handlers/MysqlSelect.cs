@@ -103,8 +103,7 @@ namespace DataConuter2018.Handlers
 
 
         /// <summary>
-        /// Loads every row of the table into AllValue objects. The subject column is selected but
-        /// never copied.
+        /// Loads every row of the table into AllValue objects.
         /// </summary>
         public List<AllValue> SelectAllData(string table)
         {
@@ -127,6 +126,7 @@ namespace DataConuter2018.Handlers
                         SetValue(reader, "location", av);
                         SetValue(reader, "title", av);
                         SetValue(reader, "description", av);
+                        SetValue(reader, "subject", av);
                         SetValue(reader, "author_json", av);
                         SetValue(reader, "db_json", av);
                         SetValue(reader, "fulltext_json", av);
@@ -140,10 +140,7 @@ namespace DataConuter2018.Handlers
                     }
                     catch (Exception ex)
                     {
-                        // A failure on any row empties everything collected so far, and reading
-                        // then continues with the remaining rows, so the result holds only rows
-                        // after the last failure.
-                        list.Clear();
+                        // A failing row is reported and skipped; reading goes on with the rest.
                         MessageBox.Show(ex.Message);
                     }
 

@@ -11,7 +11,7 @@ namespace DataConuter2018.Models
         /// <summary>
         /// An empty port leaves the port out of the connection string.
         /// </summary>
-        public MySqlConnectStr(string server, string database, string uid, string pwd, string port="")
+        public MySqlConnectStr(string server, string uid, string pwd, string database, string port="")
         {
             this.server = server;
             this.database = database;
