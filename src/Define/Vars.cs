@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -15,7 +16,7 @@ namespace DataConuter2018.Define
     public class Vars
     {
         //节点名，用户名，密码，数据库
-        public static List<MySqlConnectStr> serverList = new List<MySqlConnectStr> { new MySqlConnectStr("192.168.1.142", "db_user", "db_password", "stm14110", "") };
+        public static List<MySqlConnectStr> serverList = new List<MySqlConnectStr> { new MySqlConnectStr(ConfigurationManager.AppSettings["MysqlServer"] ?? "192.168.1.142", "db_user", "db_password", "stm14110", "") };
 
         /// <summary>
         /// Maps an inside server address to the outside address MysqlSelect falls back to when the
@@ -128,14 +129,14 @@ namespace DataConuter2018.Define
         public static List<db_json> trueCategory = null;
 
         //从该url里获得到分类信息
-        public static string DbnameCateUrl = "http://203.0.113.20:8603/category/all";
+        public static string DbnameCateUrl = ConfigurationManager.AppSettings["DbnameCateUrl"] ?? "http://203.0.113.20:8603/category/all";
 
 
 
         /// <summary>
         /// 内网和外网的接口地址
         /// </summary>
-        public static List<string> source_md5Url = new List<string> { "http://192.168.1.141:8101/api/", "http://203.0.113.30:8101/api/" };
+        public static List<string> source_md5Url = new List<string> { ConfigurationManager.AppSettings["source_md5Url0"] ?? "http://192.168.1.141:8101/api/", ConfigurationManager.AppSettings["source_md5Url1"] ?? "http://203.0.113.30:8101/api/" };
 
         
         //将内外网的接口进行保存，以便在以后不连接内网的情况下进行管理
