@@ -214,6 +214,7 @@ namespace DataConuter2018
             this.dtpDate.Location = new System.Drawing.Point(12, 42);
             this.dtpDate.Name = "dtpDate";
             this.dtpDate.Size = new System.Drawing.Size(120, 21);
+            this.dtpDate.ValueChanged += new System.EventHandler(this.Period_Changed);
             // 
             // rbDay
             // 
@@ -222,6 +223,7 @@ namespace DataConuter2018
             this.rbDay.Name = "rbDay";
             this.rbDay.Size = new System.Drawing.Size(45, 20);
             this.rbDay.Text = "日";
+            this.rbDay.CheckedChanged += new System.EventHandler(this.Period_Changed);
             // 
             // rbWeek
             // 
@@ -229,6 +231,7 @@ namespace DataConuter2018
             this.rbWeek.Name = "rbWeek";
             this.rbWeek.Size = new System.Drawing.Size(45, 20);
             this.rbWeek.Text = "周";
+            this.rbWeek.CheckedChanged += new System.EventHandler(this.Period_Changed);
             // 
             // rbMonth
             // 
@@ -236,6 +239,7 @@ namespace DataConuter2018
             this.rbMonth.Name = "rbMonth";
             this.rbMonth.Size = new System.Drawing.Size(45, 20);
             this.rbMonth.Text = "月";
+            this.rbMonth.CheckedChanged += new System.EventHandler(this.Period_Changed);
             // 
             // rbDefine
             // 

@@ -24,6 +24,7 @@ namespace DataConuter2018
             if (File.Exists(Vars.endSavePath))
                 Vars.endSave = JsonConvert.DeserializeObject<EndSave>(File.ReadAllText(Vars.endSavePath));
             lvTables.ListViewItemSorter = new ListViewIndexComparer();
+            GetPeriod(out _);
             Forms.SetCombox(cbServer, Vars.serverList.Select(x => (object)x.server).ToList(), "请选择服务器", 1);
         }
 
@@ -71,6 +72,11 @@ namespace DataConuter2018
             }
             queryDateWay = Vars.QueryDateWay.dateTime;
             return new List<DateTime> { Vars.dtBegin, Vars.dtEnd };
+        }
+
+        private void Period_Changed(object sender, EventArgs e)
+        {
+            GetPeriod(out _);
         }
 
         private void rbDefine_Click(object sender, EventArgs e)
