@@ -18,21 +18,21 @@ HERE = os.path.dirname(os.path.abspath(__file__))
 MD5 = re.compile(r"[0-9a-fA-F]{32}")
 
 
-def known_md5():
-    with open(os.path.join(HERE, "md5.txt"), encoding="utf-8") as f:
-        return {line.strip().lower() for line in f if line.strip()}
+with open(os.path.join(HERE, "md5.txt"), encoding="utf-8") as f:
+    KNOWN_MD5 = {line.strip().lower() for line in f if line.strip()}
+with open(os.path.join(HERE, "category.json"), encoding="utf-8") as f:
+    CATEGORIES = f.read()
 
 
 class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         port = self.server.server_address[1]
         if port == CATEGORY_PORT and self.path == "/category/all":
-            with open(os.path.join(HERE, "category.json"), encoding="utf-8") as f:
-                self.answer(200, f.read())
+            self.answer(200, CATEGORIES)
         elif port == MD5_PORT and self.path.startswith("/api/"):
             md5 = unquote(self.path[len("/api/"):])
             if MD5.fullmatch(md5):
-                exist = md5.lower() in known_md5()
+                exist = md5.lower() in KNOWN_MD5
                 body = {"Success": True, "Exist": exist, "Message": "存在" if exist else "不存在"}
             else:
                 body = {"Success": False, "Exist": False, "Message": "source_md5应为32位十六进制: " + md5}

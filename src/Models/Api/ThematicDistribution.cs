@@ -2,7 +2,6 @@ using DataConuter2018.Define;
 using DataConuter2018.Handlers;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
