@@ -829,9 +829,7 @@ namespace DataConuter2018.Handlers
                 strlist.Add(x.CreateTxt());
             });
             string str = string.Join("\r\n",strlist.ToArray());
-            // "hh" is the 12-hour clock, so reports written at the same time in the morning and
-            // evening get the same name.
-            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("专题代码检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd hhmmss")));
+            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("专题代码检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd HHmmss")));
             SaveTxt(path, str);
 
 
@@ -867,7 +865,7 @@ namespace DataConuter2018.Handlers
                 });
                 sciList.Add(sciTable);
             }
-            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("专题子分类检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd hhmmss")));
+            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("专题子分类检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd HHmmss")));
             List<string> strlist = new List<string>();
             sciList.ForEach(x =>
             {
@@ -905,7 +903,7 @@ namespace DataConuter2018.Handlers
                 strlist.Add(x.CreateTxt());
             });
             string str = string.Join("\r\n", strlist.ToArray());
-            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("doc_type检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd hhmmss")));
+            string path = System.IO.Path.Combine(Vars.SaveReportDirectory, string.Format("doc_type检查{0}.txt", System.DateTime.Now.ToString("yyyyMMdd HHmmss")));
             SaveTxt(path, str);
 
             SetStatusEnable(ToolStripMenuItem, true, tssllable);
