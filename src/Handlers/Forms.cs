@@ -138,11 +138,10 @@ namespace DataConuter2018.Handlers
                 MysqlSelect ms = new MysqlSelect(mySqlConnect);
                 if (!ms.IsConnect())
                 {
-                    // If the connection fails, the server is remapped through serverInToOutDic and
-                    // retried. This changes the shared serverList entry itself, so later lookups
-                    // by the original server name no longer match it.
+                    // If the connection fails, it is retried with the server remapped through
+                    // serverInToOutDic, on a copy, so the shared serverList entry keeps its name.
                     if (Vars.serverInToOutDic.Keys.Contains(server))
-                        mySqlConnect.server = Vars.serverInToOutDic[server];
+                        mySqlConnect = new MySqlConnectStr(Vars.serverInToOutDic[server], mySqlConnect.uid, mySqlConnect.password, mySqlConnect.database, mySqlConnect.port);
                     ms = new MysqlSelect(mySqlConnect);
                 }
                 if (ms.IsConnect())
@@ -517,9 +516,8 @@ namespace DataConuter2018.Handlers
                 {
                     string name = item.Text;
                     string[] nameSplit = name.Split('_');
-                    // This checks the string length, not the number of parts. A short name with
-                    // fewer than three '_' parts throws at nameSplit[2].
-                    if (name.Length >= 4)
+                    // Only names with at least four '_' parts are taken, as in DoSave.
+                    if (nameSplit.Length >= 4)
                     {
                         tableList.Add(name);
                         if (!Vars.endSave.nameSortList.Contains(nameSplit[2]))
@@ -607,11 +605,9 @@ namespace DataConuter2018.Handlers
                 Dictionary<string, TableElementInter> tableResultDic = GetTableResultDic(tableDataDic, dtList, queryDateWay, tableElementInter);
 
                 WriteResult(tableResultDic, queryDateWay, dtList, tableElementInter);
-
-                // The status is re-enabled only when the check passes, so after a failed check the
-                // button stays disabled.
-                SetStatusEnable(objBtn, true, tsslable);
             }
+            // Re-enabled after a failed check too, so the button can be used again.
+            SetStatusEnable(objBtn, true, tsslable);
         }
 
         public static void SetStatusEnable(object objSender,bool enable,ToolStripStatusLabel tsslable)
@@ -682,8 +678,8 @@ namespace DataConuter2018.Handlers
                     });
                 }
                 new ThematicDistribution().WriteResult(dic);
-                SetStatusEnable(tsmi, true, tsslable);
             }
+            SetStatusEnable(tsmi, true, tsslable);
         }
 
 
@@ -987,47 +983,53 @@ namespace DataConuter2018.Handlers
         public static void CheckSource_md5bytable(ListView lvTables, ComboBox cbServer, ComboBox cbDatabase, ToolStripStatusLabel tsslabel)
         {
             // srAllList works as a busy flag as well as the shared result list. Non-null means a
-            // run is in progress, and it is reset to null on every exit path shown here.
+            // run is in progress, and the finally below resets it to null on every exit path.
             if (srAllList != null)
                 MessageBox.Show("任务正在进行中...");
             else
             {
                 srAllList = new List<Source_md5Result>();
-                tsslabel.Text = "排重进行中....";
-                List<Source_md5Result> nameSoumd5List = new List<Source_md5Result>();
-                List<string> tableList = null;
-                string server = null, db = null;
-                CheckConditions(lvTables, cbServer, cbDatabase, out tableList, out server, out db);
-                // CheckConditions leaves tableList null when no table is checked. The flag has to
-                // be cleared here, or every later run would report that a task is still in
-                // progress.
-                if (tableList == null)
+                try
+                {
+                    tsslabel.Text = "排重进行中....";
+                    List<Source_md5Result> nameSoumd5List = new List<Source_md5Result>();
+                    List<string> tableList = null;
+                    string server = null, db = null;
+                    CheckConditions(lvTables, cbServer, cbDatabase, out tableList, out server, out db);
+                    // CheckConditions leaves tableList null when no table is checked.
+                    if (tableList == null)
+                        return;
+                    // The tables are read from the server and database picked in the combo boxes.
+                    MySqlConnectStr mySqlConnect = Vars.serverList.FirstOrDefault(x => x.server == server && x.database == db);
+                    if (mySqlConnect == null)
+                    {
+                        MessageBox.Show("没有数据库账户记录");
+                        return;
+                    }
+                    tableList.ForEach(x => nameSoumd5List.Add(new MysqlSelect(mySqlConnect).SelectIdSourcemd5(x)));
+                    //分100个一次
+                    using (var countdown = new MutipleThreadResetEvent(tableList.Count))
+                    {
+                        nameSoumd5List.ForEach(sm =>
+                        {
+                            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(OneTableThread5),
+                                new MTR_SR { source_Md5Result = sm, MutipleThreadResetEvent = countdown });
+                        });
+                        // This blocks the calling thread until every table has finished, so the report
+                        // below sees the full srAllList.
+                        countdown.WaitAll();
+                    }
+                    //更新txt
+                    string name = System.DateTime.Now.ToString("yyyyMMdd HHmmss");
+                    string path = System.IO.Path.Combine(Vars.SaveReportDirectory, name + Vars.source_md5Path);
+                    StringBuilder content = new StringBuilder();
+                    srAllList.ForEach(x => content.AppendLine(x.Write()));
+                    CreateAndOpenTxt(path, content.ToString());
+                }
+                finally
                 {
                     srAllList = null;
-                    return;
                 }
-                // This always uses the first entry of serverList, not the server and database
-                // picked in the combo boxes.
-                tableList.ForEach(x => nameSoumd5List.Add(new MysqlSelect(Vars.serverList.FirstOrDefault()).SelectIdSourcemd5(x)));
-                //分100个一次
-                using (var countdown = new MutipleThreadResetEvent(tableList.Count))
-                {
-                    nameSoumd5List.ForEach(sm =>
-                    {
-                        System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(OneTableThread5),
-                            new MTR_SR { source_Md5Result = sm, MutipleThreadResetEvent = countdown });
-                    });
-                    // This blocks the calling thread until every table has finished, so the report
-                    // below sees the full srAllList.
-                    countdown.WaitAll();
-                }
-                //更新txt
-                string name = System.DateTime.Now.ToString("yyyyMMdd HHmmss");
-                string path = System.IO.Path.Combine(Vars.SaveReportDirectory, name + Vars.source_md5Path);
-                StringBuilder content = new StringBuilder();
-                srAllList.ForEach(x => content.AppendLine(x.Write()));
-                CreateAndOpenTxt(path, content.ToString());
-                srAllList = null;
 
                 tsslabel.Text = "source_md5排重结束";
                 MessageBox.Show("OK");

@@ -17,7 +17,8 @@ namespace DataConuter2018.Handlers
         /// <summary>
         /// Tries the configured server first; when no connection object could be created and the
         /// server has an entry in Vars.serverInToOutDic, it retries once with the mapped outside
-        /// address. The passed MySqlConnectStr is modified, so the caller sees the swapped server.
+        /// address, on a copy, so the passed MySqlConnectStr (an entry of Vars.serverList) keeps
+        /// its server.
         /// </summary>
         public MysqlSelect(MySqlConnectStr mySqlConnect)
         {
@@ -29,8 +30,7 @@ namespace DataConuter2018.Handlers
                 if (Vars.serverInToOutDic.Keys.Contains(mySqlConnect.server))
                 {
                     var outServer = Vars.serverInToOutDic[mySqlConnect.server];
-                    mySqlConnect.server = outServer;
-                    InitCnn(mySqlConnect);
+                    InitCnn(new MySqlConnectStr(outServer, mySqlConnect.uid, mySqlConnect.password, mySqlConnect.database, mySqlConnect.port));
                 }
             }
         }
@@ -84,19 +84,25 @@ namespace DataConuter2018.Handlers
             cmd.Parameters.Clear();
             cmd.Parameters.AddRange(mySqlParameterItem);
 
-            // The connection is opened per call and closed at the end; an exception before Close
-            // leaves it open and the reader undisposed.
+            // The connection is opened per call and closed in finally, which closes the reader too,
+            // so a failing query leaves neither open.
             cnn.Open();
-            var reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            try
             {
-                while (reader.Read())
+                var reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    list.Add(reader[0]);
+                    while (reader.Read())
+                    {
+                        list.Add(reader[0]);
 
+                    }
                 }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return list;
         }
 
@@ -113,40 +119,46 @@ namespace DataConuter2018.Handlers
             cmd.CommandText = selectstr;
 
             cnn.Open();
-            var reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            try
             {
-                while (reader.Read())
+                var reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    try
+                    while (reader.Read())
                     {
-                        AllValue av = new AllValue();
-                        SetValue(reader, "id", av);
-                        SetValue(reader, "doc_type", av);
-                        SetValue(reader, "location", av);
-                        SetValue(reader, "title", av);
-                        SetValue(reader, "description", av);
-                        SetValue(reader, "subject", av);
-                        SetValue(reader, "author_json", av);
-                        SetValue(reader, "db_json", av);
-                        SetValue(reader, "fulltext_json", av);
-                        SetValue(reader, "publish_json", av);
-                        SetValue(reader, "series_json", av);
-                        SetValue(reader, "source_json", av);
-                        SetValue(reader, "elog_json", av);
-                        SetValue(reader, "process_json", av);
+                        try
+                        {
+                            AllValue av = new AllValue();
+                            SetValue(reader, "id", av);
+                            SetValue(reader, "doc_type", av);
+                            SetValue(reader, "location", av);
+                            SetValue(reader, "title", av);
+                            SetValue(reader, "description", av);
+                            SetValue(reader, "subject", av);
+                            SetValue(reader, "author_json", av);
+                            SetValue(reader, "db_json", av);
+                            SetValue(reader, "fulltext_json", av);
+                            SetValue(reader, "publish_json", av);
+                            SetValue(reader, "series_json", av);
+                            SetValue(reader, "source_json", av);
+                            SetValue(reader, "elog_json", av);
+                            SetValue(reader, "process_json", av);
 
-                        list.Add(av);
-                    }
-                    catch (Exception ex)
-                    {
-                        // A failing row is reported and skipped; reading goes on with the rest.
-                        MessageBox.Show(ex.Message);
-                    }
+                            list.Add(av);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failing row is reported and skipped; reading goes on with the rest.
+                            MessageBox.Show(ex.Message);
+                        }
 
+                    }
                 }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return list;
         }
 
@@ -208,36 +220,42 @@ namespace DataConuter2018.Handlers
 
             cmd.CommandText = selectstr;
             cnn.Open();
-            var reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            try
             {
-                while (reader.Read())
+                var reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    try
+                    while (reader.Read())
                     {
-
-                        var objectoJson = reader["db_json"];
-                        string strJson = objectoJson == null ? null : objectoJson.ToString().Trim();
                         try
                         {
-                            // Rows whose JSON is empty, null or malformed are skipped silently by
-                            // this inner catch.
-                            JsonConvert.DeserializeObject<List<Models.db_json>>(strJson).ForEach(x => { dbList.Add(x); });
 
+                            var objectoJson = reader["db_json"];
+                            string strJson = objectoJson == null ? null : objectoJson.ToString().Trim();
+                            try
+                            {
+                                // Rows whose JSON is empty, null or malformed are skipped silently by
+                                // this inner catch.
+                                JsonConvert.DeserializeObject<List<Models.db_json>>(strJson).ForEach(x => { dbList.Add(x); });
+
+                            }
+                            catch
+                            {
+
+                            }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message);
                         }
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
 
+                    }
                 }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return dbList;
         }
 
@@ -249,26 +267,32 @@ namespace DataConuter2018.Handlers
 
             cmd.CommandText = selectstr;
             cnn.Open();
-            var reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            try
             {
-                while (reader.Read())
+                var reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    try
+                    while (reader.Read())
                     {
-                        var objectoDoctype = reader["doc_type"];
-                        string strDoctype = objectoDoctype == null ? null : objectoDoctype.ToString().Trim();
-                        if (!string.IsNullOrEmpty(strDoctype))
-                            doctypeList.Add(strDoctype);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message);
-                    }
+                        try
+                        {
+                            var objectoDoctype = reader["doc_type"];
+                            string strDoctype = objectoDoctype == null ? null : objectoDoctype.ToString().Trim();
+                            if (!string.IsNullOrEmpty(strDoctype))
+                                doctypeList.Add(strDoctype);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
 
+                    }
                 }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return doctypeList;
         }
 
@@ -310,18 +334,24 @@ namespace DataConuter2018.Handlers
             cmd.Parameters.Clear();
             cmd.Parameters.AddRange(mySqlParameterItem);
             cnn.Open();
-            var reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            try
             {
-                while (reader.Read())
+                var reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    // GetString throws when source_md5 is missing and md5 is NULL, aborting the
-                    // whole read.
-                    source_Md5Result.idmd5List.Add(new IdMd5(reader.GetInt32("id"), reader.GetString("md5").Replace("\"", "")));
+                    while (reader.Read())
+                    {
+                        // A row without source_md5 reads as NULL and keeps its id with an empty md5,
+                        // which the md5 service can't answer.
+                        source_Md5Result.idmd5List.Add(new IdMd5(reader.GetInt32("id"), reader.IsDBNull(reader.GetOrdinal("md5")) ? "" : reader.GetString("md5").Replace("\"", "")));
 
+                    }
                 }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return source_Md5Result;
         }
     }

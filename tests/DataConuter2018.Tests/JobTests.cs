@@ -70,6 +70,12 @@ namespace DataConuter2018.Tests
                 string text = Statistics(new TableField(), new List<DateTime> { Day, Day.AddDays(5) }, Vars.QueryDateWay.dateTime, t);
 
                 Assert.Contains("field\t2\t0\t4\t6\t8\t0\t0", text);
+
+                // A checked name that is no person table fails the check, and the job still ends.
+                Db.Combos(out var cbServer, out var cbDatabase);
+                var status = new ToolStripStatusLabel();
+                Forms.GetResult(Db.Checked("abcd"), cbServer, cbDatabase, new List<DateTime> { Day }, Vars.QueryDateWay.day, new ToolStripMenuItem("字段统计"), status, new TableField());
+                Assert.EndsWith("已完成!", status.Text);
             }
         }
 
@@ -195,7 +201,8 @@ namespace DataConuter2018.Tests
                 string t = db.Table("rec_cb_md5_9912",
                     new { source_json = "{\"source_md5\":\"fd39f682da4907298f320a035c42f789\"}" },
                     new { source_json = "{\"source_md5\":\"8da8657b7cf87bf2b162e0c26d37aa24\"}" },
-                    new { source_json = "{\"source_md5\":\"abc123\"}" });
+                    new { source_json = "{\"source_md5\":\"abc123\"}" },
+                    new { source_json = "{\"source\":\"web\"}" });
 
                 var result = new MysqlSelect(Vars.serverList[0]).SelectIdSourcemd5(t);
                 var all = new List<Source_md5Result>();
@@ -203,9 +210,9 @@ namespace DataConuter2018.Tests
 
                 Assert.Equal("fd39f682da4907298f320a035c42f789", result.idmd5List[0].source_md5);
                 string text = all.Single().Write();
-                Assert.Contains("对1，错1，不确定1", text);
+                Assert.Contains("对1，错1，不确定2", text);
                 Assert.Contains($"source_md5不重复的id（错误的）:(1){NL}2{NL}", text);
-                Assert.Contains($"source_md5查询失败的id（不确定的）:(1){NL}3{NL}", text);
+                Assert.Contains($"source_md5查询失败的id（不确定的）:(2){NL}3,4{NL}", text);
             }
         }
 

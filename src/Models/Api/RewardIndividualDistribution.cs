@@ -32,8 +32,8 @@ namespace DataConuter2018.Models.Api
             // ids appearing 5, 4 and 7 times give 2.
             ridr.meetingSum = fdList.GroupBy(x => Forms.GetFieldValue(x.meeting_id)?.Trim()).ToList().Where(x => x.Count() >= 5 && !string.IsNullOrEmpty(x.Key?.Trim())).Count();
 
-            // Counts distinct special_no values on EJ/JA records whose special_no contains "ISSN".
-            // The match is case-sensitive.
+            // Counts distinct trimmed special_no values on EJ/JA records whose special_no contains
+            // "ISSN". The match is case-sensitive.
             ridr.journelSum = fdList.Where(x =>
             {
                 bool flag = false;
@@ -49,7 +49,7 @@ namespace DataConuter2018.Models.Api
                     }
                 }
                 return flag;
-            }).GroupBy(x => Forms.GetFieldValue(x.special_no)).ToList().Count;
+            }).GroupBy(x => Forms.GetFieldValue(x.special_no)?.Trim()).ToList().Count;
        
 
             List<string> trdList = new List<string>();
