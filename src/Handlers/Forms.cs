@@ -1073,7 +1073,7 @@ namespace DataConuter2018.Handlers
         public static void CheckSourcemd5(Object source_md5Result)
         {
             // An invalid argument shows a message box from a pool thread and skips the block.
-            if ((source_md5Result as Source_md5Result) is Source_md5Result sr && !string.IsNullOrEmpty(sr.table) && sr.idmd5List != null)
+            if (source_md5Result is Source_md5Result sr && !string.IsNullOrEmpty(sr.table) && sr.idmd5List != null)
             {
                 sr.idmd5List.ForEach(im => 
                 {

@@ -148,7 +148,7 @@ namespace DataConuter2018.Models
 
         public void Dispose()
         {
-            ((IDisposable)done).Dispose();
+            done.Dispose();
         }
     }
 }

@@ -59,7 +59,7 @@ namespace DataConuter2018.Models.Api
             fdList.Where(x =>
             {
                 bool flag = false;
-                var doc_type = Forms.GetFieldValue(x.doc_type)?.ToString().Trim()?.ToUpper();
+                var doc_type = Forms.GetFieldValue(x.doc_type)?.Trim()?.ToUpper();
                 if (!PaperConditions.Contains(doc_type) && !MeetingPageConditions.Contains(doc_type))
                     flag = true;
 
