@@ -349,11 +349,10 @@ namespace DataConuter2018.Handlers
                         // possibly from different entries, and stops once both are set.
                         if (fd.db_name != null && fd.category != null)
                             return;
-                        string a = x.db_name;
-                        if (!String.IsNullOrEmpty(a))
+                        if (!String.IsNullOrEmpty(x.db_name))
                         {
                             if (fd.db_name == null)
-                                fd.db_name = new Field( "db_name", a);
+                                fd.db_name = new Field( "db_name", x.db_name);
                         }
 
                         if (!string.IsNullOrEmpty(x.category))
@@ -483,8 +482,7 @@ namespace DataConuter2018.Handlers
         /// <returns></returns>
         public static string GetFieldValue(Field fd)
         {
-            string s = fd?.value?.ToString();
-            return s;
+            return fd?.value?.ToString();
         }
 
         /// <summary>
@@ -703,10 +701,9 @@ namespace DataConuter2018.Handlers
             if (Vars.endSave == null)
                 Vars.endSave = new EndSave();
             Vars.endSave.nameSortList = sortList;
-            string str1 = JsonConvert.SerializeObject(Vars.endSave);
             try
             {
-                System.IO.File.WriteAllText(Vars.endSavePath, str1);
+                System.IO.File.WriteAllText(Vars.endSavePath, JsonConvert.SerializeObject(Vars.endSave));
             }
             catch (Exception ex)
             {
@@ -930,8 +927,7 @@ namespace DataConuter2018.Handlers
             {
                 cList.ForEach(x => 
                 {
-                    db_json dj = new db_json { db_name = x.tableValue, category = x.categoryCode };
-                    dbList.Add(dj);
+                    dbList.Add(new db_json { db_name = x.tableValue, category = x.categoryCode });
                 });
             }
             return dbList;
@@ -1051,9 +1047,7 @@ namespace DataConuter2018.Handlers
                     // checked one after another on this pool thread. Only the tables themselves
                     // run in parallel.
                     int everynumber = 1500;
-                    List<IdMd5> li = msr.source_Md5Result.idmd5List;
-                    List<List<IdMd5>> ll = SeperateList(li, everynumber);
-                    ll.ForEach(ic => 
+                    SeperateList(msr.source_Md5Result.idmd5List, everynumber).ForEach(ic => 
                     {
                         CheckSourcemd5(new Source_md5Result(msr.source_Md5Result.table, ic));
                         
@@ -1077,11 +1071,9 @@ namespace DataConuter2018.Handlers
             {
                 sr.idmd5List.ForEach(im => 
                 {
-                    int id = im.id;
-                    string source_md5 = im.source_md5;
                     // Every record is first tried against source_md5Url[0], with GetNullTrueList
                     // falling back to another URL on failure.
-                    GetNullTrueList(Vars.source_md5Url[0], sr.table, id, source_md5, ref srAllList);
+                    GetNullTrueList(Vars.source_md5Url[0], sr.table, im.id, im.source_md5, ref srAllList);
 
                 });
             }
@@ -1101,7 +1093,6 @@ namespace DataConuter2018.Handlers
         /// <param name="allList"></param>
         public static void GetNullTrueList(string url,string table,int id,string source_md5,ref List<Source_md5Result> allList)
         {
-            bool bol = true;
             string reason = string.Empty;
             bool? isExist = Source_md5Exist(url, source_md5, out reason);
             if (isExist == null)
@@ -1137,8 +1128,7 @@ namespace DataConuter2018.Handlers
                         s.existNOList.Add(id);
                         break;
                     case true:
-                        if (isExist == bol)
-                            s.existYesList.Add(id);
+                        s.existYesList.Add(id);
                         break;
                     case null:
                         s.existNullList.Add(id);
@@ -1227,10 +1217,9 @@ namespace DataConuter2018.Handlers
             // result, so no blocks are produced.
             for (int i = 0; i < tList.Count; i = i + perInt)
             {
-                List<T> list = new List<T>();
                 // Take(everInt).Skip(i) yields items i up to everInt-1, one block of perInt at a
                 // time. Example: 3200 items with perInt 1500 give blocks of 1500, 1500 and 200.
-                list = tList.Take(everInt).Skip(i).ToList();
+                List<T> list = tList.Take(everInt).Skip(i).ToList();
                 everInt = everInt + perInt;
                 ltlist.Add(list);
             }

@@ -67,10 +67,9 @@ namespace DataConuter2018.Models.Api
 
             fdList.ForEach(x =>
             {
-               TableField tfsub = null;
                 // The return value, the count of put fields, is discarded. Only the three sums
                 // from tfsub are used.
-                int sum = GetStatistical(x, out tfsub);
+                GetStatistical(x, out TableField tfsub);
 
                  sr.RequiredField += tfsub.RequiredField;
                 sr.ExternalField += tfsub.ExternalField;

@@ -35,13 +35,11 @@ namespace DataConuter2018.Models.Api
                 {
                     value.ForEach(x =>
                     {
-                        string db_nameitem = x.db_name;
-                        int sum = x.sum;
                         // A null db_name would throw on Add, because Dictionary keys cannot be
                         // null.
-                        if (dbnameSumDic.Keys.Contains(db_nameitem))
-                            dbnameSumDic[db_nameitem] += sum;
-                        else dbnameSumDic.Add(db_nameitem, sum);
+                        if (dbnameSumDic.Keys.Contains(x.db_name))
+                            dbnameSumDic[x.db_name] += x.sum;
+                        else dbnameSumDic.Add(x.db_name, x.sum);
                     });
          
                 }
