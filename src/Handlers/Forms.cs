@@ -876,22 +876,22 @@ namespace DataConuter2018.Handlers
         {
             SetStatusEnable(ToolStripMenuItem, false, tssllable);
 
-            Dictionary<string, List<string>> tableDbjsonDic = GetTableDoctypeDic(lvTables, cbServer, cbDatabase);
-            List<DoctypeInspection> sciList = new List<DoctypeInspection>();
-            foreach (var dic in tableDbjsonDic)
+            Dictionary<string, List<string>> tableDoctypeDic = GetTableDoctypeDic(lvTables, cbServer, cbDatabase);
+            List<DoctypeInspection> diList = new List<DoctypeInspection>();
+            foreach (var dic in tableDoctypeDic)
             {
-                DoctypeInspection sciTable = new DoctypeInspection();
-                sciTable.table = dic.Key;
-                sciTable.drList = new List<DoctypeCheck>();
-                List<string> dbjsonList = dic.Value;
-                dbjsonList.GroupBy(x => x).ToList().ForEach(x =>
+                DoctypeInspection diTable = new DoctypeInspection();
+                diTable.table = dic.Key;
+                diTable.drList = new List<DoctypeCheck>();
+                List<string> doctypeList = dic.Value;
+                doctypeList.GroupBy(x => x).ToList().ForEach(x =>
                 {
-                    sciTable.drList.Add(new DoctypeCheck(x.Key));
+                    diTable.drList.Add(new DoctypeCheck(x.Key));
                 });
-                sciList.Add(sciTable);
+                diList.Add(diTable);
             }
             List<string> strlist = new List<string>();
-            sciList.ForEach(x =>
+            diList.ForEach(x =>
             {
                 strlist.Add(x.CreateTxt());
             });

@@ -23,7 +23,7 @@ namespace DataConuter2018.Models
         public Vars.FieldAttribute fieldAttribute
         {
             get {
-                return SetFieldAttribute();
+                return GetFieldAttribute();
             }
         }
 
@@ -32,10 +32,9 @@ namespace DataConuter2018.Models
         {
             FieldName = name;
             this.value = value;
-            SetFieldAttribute();
         }
 
-        private Vars.FieldAttribute SetFieldAttribute()
+        private Vars.FieldAttribute GetFieldAttribute()
         {
             // Order matters: a name found in several lists gets the first match, required before
             // external before internal.
